@@ -78,7 +78,7 @@ namespace Installer
         
         public Install(FileInfo file, Local langusge)
         {
-            Language = new Local(Local.Language.Eng);
+            Language = new Local(Local.Language.English);
             Apps = new List<AppUserControl>();
             Comms = new List<ComandUserControl>();
             _file = file;
@@ -101,7 +101,7 @@ namespace Installer
                 { 
                     Discription.Close(); 
                 }
-                string DescriptionPath = Language.GetPath(_file.DirectoryName, DiscriptionFile, Local.PathMode.Install);
+                string DescriptionPath = Language.GetPath(_file.DirectoryName, DiscriptionFile, Local.PathMode.Create);
                 Discription = new FileStream(DescriptionPath, FileMode.OpenOrCreate);
                 DiscriptionFileInfo = new FileInfo(DescriptionPath);
             }
@@ -112,7 +112,7 @@ namespace Installer
         {
             Language = language;
             Local.Language currentLang = Language.CorrentLang;
-            if(currentLang == Local.Language.Rus)
+            if(currentLang == Local.Language.Русский)
             {
                 Lang = LanguageType.Russian;
                 cult = new CultureInfo("ru-RU");
@@ -337,7 +337,7 @@ namespace Installer
             {
                 CurrentFolder = new FileInfo(AppLocation).DirectoryName;
             }
-            string PropPath = Language.GetPath(CurrentFolder, xmlFileName, Local.PathMode.Unpack);
+            string PropPath = Language.GetPath(CurrentFolder, xmlFileName, Local.PathMode.Open);
 
             if(!new FileInfo(PropPath).Exists)
             {
@@ -353,7 +353,7 @@ namespace Installer
             copyFiles = GetText("File", elemCopy);
             copyFolders = GetText("Directory", elemCopy);
             Name = GetText("Name", Main)[0];
-            string DescriptionPath = Language.GetPath(CurrentFolder, DiscriptionFile, Local.PathMode.Unpack);
+            string DescriptionPath = Language.GetPath(CurrentFolder, DiscriptionFile, Local.PathMode.Open);
             if (File.Exists(DescriptionPath))
             {
                 Discription = new FileStream(DescriptionPath, FileMode.Open);
@@ -437,16 +437,16 @@ namespace Installer
             }
             Discription.Close();
 
-            Copy(Language.GetPath(_file.DirectoryName, DiscriptionFile, Local.PathMode.Unpack), Language.GetDirPath(d32.FullName));
-            Copy(Language.GetPath(_file.DirectoryName, DiscriptionFile, Local.PathMode.Unpack), Language.GetDirPath(d64.FullName));
+            Copy(Language.GetPath(_file.DirectoryName, DiscriptionFile, Local.PathMode.Open), Language.GetDirPath(d32.FullName));
+            Copy(Language.GetPath(_file.DirectoryName, DiscriptionFile, Local.PathMode.Open), Language.GetDirPath(d64.FullName));
             DirectoryInfo d4 = new DirectoryInfo(Path.Combine(f2.DirectoryName, "x64"));
             DirectoryInfo d3 = new DirectoryInfo(Path.Combine(f2.DirectoryName, "x32"));
             
             Copy(d3.FullName, installto);
             Copy(d4.FullName, installto);
             XmlDocument xmlDoc = GetDocumentProp();
-            xmlDoc.Save(Language.GetPath(d32.FullName, xmlFileName,Local.PathMode.Install));
-            xmlDoc.Save(Language.GetPath(d64.FullName, xmlFileName, Local.PathMode.Install));
+            xmlDoc.Save(Language.GetPath(d32.FullName, xmlFileName,Local.PathMode.Create));
+            xmlDoc.Save(Language.GetPath(d64.FullName, xmlFileName, Local.PathMode.Create));
             return true;
         }
 

@@ -71,6 +71,12 @@ namespace Installer
 
             Addin.AddInId = newGuid;
         }
+        //генерация нового Guid
+        private void NewGuidButton_Click(object sender, RoutedEventArgs e)
+        {
+            Addin.AddInId = Guid.NewGuid();
+            textBoxGuid.Text = Addin.AddInId.ToString();
+        }
         //перезапись Guid
         private void textBoxGuid_LostFocus_1(object sender, RoutedEventArgs e) 
         {

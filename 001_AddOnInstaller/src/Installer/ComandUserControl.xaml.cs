@@ -73,7 +73,8 @@ namespace Installer
         //генерация нового Guid
         private void NewGuidButton_Click(object sender, RoutedEventArgs e) 
         {
-            textBoxGuid.Text = Guid.NewGuid().ToString();
+            Addin.AddInId = Guid.NewGuid();
+            textBoxGuid.Text = Addin.AddInId.ToString();
 
         }
         //перезапись описания
