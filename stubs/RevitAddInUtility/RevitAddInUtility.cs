@@ -36,13 +36,13 @@ namespace Autodesk.RevitAddIns
         public string FullClassName { get; set; }
         public string VendorId { get; set; }
 
-        internal XElement ToXml(string type, params object[] values)
+        protected XElement ToXml(string type, params object[] values)
         {
             return new XElement("AddIn", new XAttribute("Type", type), values,
                 Value("Assembly", Assembly), Value("AddInId", AddInId), Value("FullClassName", FullClassName), Value("VendorId", VendorId));
         }
 
-        internal static XElement Value(string name, object value)
+        protected static XElement Value(string name, object value)
         {
             return value == null ? null : new XElement(name, value);
         }
@@ -57,6 +57,11 @@ namespace Autodesk.RevitAddIns
         }
 
         public string Name { get; set; }
+
+        internal XElement ToXml()
+        {
+            return ToXml("Application", Value("Name", Name));
+        }
     }
 
     public class RevitAddInCommand : RevitAddInItem
@@ -71,6 +76,12 @@ namespace Autodesk.RevitAddIns
         public string LongDescription { get; set; }
         public string AvailabilityClassName { get; set; }
         public LanguageType LanguageType { get; set; }
+
+        internal XElement ToXml()
+        {
+            return ToXml("Command", Value("Text", Text), Value("Description", Description), Value("LongDescription", LongDescription),
+                Value("AvailabilityClassName", AvailabilityClassName), Value("LanguageType", LanguageType));
+        }
     }
 
     public class RevitAddInManifest
@@ -89,13 +100,11 @@ namespace Autodesk.RevitAddIns
             XElement root = new XElement("RevitAddIns");
             foreach (RevitAddInApplication app in AddInApplications)
             {
-                root.Add(app.ToXml("Application", RevitAddInItem.Value("Name", app.Name)));
+                root.Add(app.ToXml());
             }
             foreach (RevitAddInCommand comm in AddInCommands)
             {
-                root.Add(comm.ToXml("Command", RevitAddInItem.Value("Text", comm.Text), RevitAddInItem.Value("Description", comm.Description),
-                    RevitAddInItem.Value("LongDescription", comm.LongDescription), RevitAddInItem.Value("AvailabilityClassName", comm.AvailabilityClassName),
-                    RevitAddInItem.Value("LanguageType", comm.LanguageType)));
+                root.Add(comm.ToXml());
             }
             new XDocument(root).Save(path);
         }
