@@ -146,21 +146,21 @@ namespace Installer
             AviabilityTypes.Clear();
             try
             {
-                Assembly a = Assembly.LoadFile(path);
+                Assembly a = Assembly.LoadFrom(path);
                 foreach (Type t in a.GetTypes())
                 {
                     Type[] inter = t.GetInterfaces();
                     if (inter.Count()>0)
                     {
-                        if (inter[0].Name == "IExternalApplication")
+                        if (inter.Any(i => i.Name == "IExternalApplication"))
                         {
                             Apps.Add(NewApp(t));
                         }
-                        if (inter[0].Name == "IExternalCommand")
+                        if (inter.Any(i => i.Name == "IExternalCommand"))
                         {
                             Comms.Add(NewCommand(t));
                         }
-                        if(inter[0].Name == "IExternalCommandAvailability")
+                        if(inter.Any(i => i.Name == "IExternalCommandAvailability"))
                         {
                             AviabilityTypes.Add(t);
                         }
@@ -482,7 +482,7 @@ namespace Installer
 
         private void Copy(string copyfrom, string copyto)
         {
-            if(Path.HasExtension(copyfrom))
+            if(File.Exists(copyfrom) || !Directory.Exists(copyfrom) && Path.HasExtension(copyfrom))
             {
                 FileInfo fileInfo = new FileInfo(copyfrom);
                 
@@ -495,7 +495,7 @@ namespace Installer
                 }
                 
                 FileInfo fCopyToFile;
-                if(Path.HasExtension(copyto))
+                if(File.Exists(copyto))
                 {
                     fCopyToFile = new FileInfo(copyto);
                 }
@@ -514,7 +514,7 @@ namespace Installer
             }
             else
             {
-                if(Path.HasExtension(copyto))
+                if(File.Exists(copyto))
                 {
                     throw new InvalidOperationException(path_with_file);
                 }

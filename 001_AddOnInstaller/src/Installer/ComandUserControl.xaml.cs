@@ -68,6 +68,7 @@ namespace Installer
                 {
                     activityType.Add(item);
                 }
+                ComboBoxAviability.Items.Refresh();
             }
         }
         //генерация нового Guid
