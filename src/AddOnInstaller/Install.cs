@@ -76,13 +76,13 @@ namespace Installer
         public List<ComandUserControl> Comms { get; private set; }
         public System.Windows.Controls.UserControl DescriptionControl { get; private set; }
         
-        public Install(FileInfo file, Local langusge)
+        public Install(FileInfo file, Local language)
         {
             Language = new Local(Local.Language.English);
             Apps = new List<AppUserControl>();
             Comms = new List<ComandUserControl>();
             _file = file;
-            Language = langusge;
+            Language = language;
             FilesList = new FilesControl(Local.GetFolder(Language.CorrentLang));
             FilesList.Dir = new DirectoryInfo(_file.DirectoryName);
             Classes(_file.FullName);
@@ -359,8 +359,8 @@ namespace Installer
                 Discription = new FileStream(DescriptionPath, FileMode.Open);
             }
             FolderName = GetText("ToFolder", Main)[0];
-            string AddOnFolder = Path.Combine(CurrentFolder, GetText("AddOnFile", Main)[0]);
-            _file = new FileInfo(AddOnFolder);
+            string AddOnPath = Path.Combine(CurrentFolder, GetText("AddOnFile", Main)[0]);
+            _file = new FileInfo(AddOnPath);
             ManifestFileName = GetText("ManifestFileName", Main)[0];
 
             var productList = RevitProductUtility.GetAllInstalledRevitProducts();
@@ -392,15 +392,15 @@ namespace Installer
 
         private List<string> GetText(string element, XmlElement el)
         {
-            var var = el.GetElementsByTagName(element);
-            var returne = new List<string>();
+            var nodes = el.GetElementsByTagName(element);
+            var texts = new List<string>();
             string GetText;
-            foreach (XmlElement ell in var)
+            foreach (XmlElement ell in nodes)
             {
                 GetText = ell.InnerText;
-                returne.Add(GetText);
+                texts.Add(GetText);
             }
-            return returne;
+            return texts;
         }
         
         public bool CreateInstaller()
@@ -422,14 +422,14 @@ namespace Installer
             
             List<string> files = new List<string>();
             Assembly ass = System.Reflection.Assembly.GetExecutingAssembly();
-            FileInfo f2 = new FileInfo(ass.Location);
-            files.Add(f2.FullName);
+            FileInfo assemblyFile = new FileInfo(ass.Location);
+            files.Add(assemblyFile.FullName);
             foreach(Local.Language lang in Local.GetLenguages())
             {
                 files.Add(Local.GetFolder(lang));
             }
-            files.Add(Path.Combine(f2.DirectoryName, "Install.exe"));
-            files.Add(Path.Combine(f2.DirectoryName, "Localisation.dll"));
+            files.Add(Path.Combine(assemblyFile.DirectoryName, "Install.exe"));
+            files.Add(Path.Combine(assemblyFile.DirectoryName, "Localisation.dll"));
             foreach(string file in files)
             {
                 Copy(file, d32.FullName);
@@ -439,11 +439,11 @@ namespace Installer
 
             Copy(Language.GetPath(_file.DirectoryName, DiscriptionFile, Local.PathMode.Open), Language.GetDirPath(d32.FullName));
             Copy(Language.GetPath(_file.DirectoryName, DiscriptionFile, Local.PathMode.Open), Language.GetDirPath(d64.FullName));
-            DirectoryInfo d4 = new DirectoryInfo(Path.Combine(f2.DirectoryName, "x64"));
-            DirectoryInfo d3 = new DirectoryInfo(Path.Combine(f2.DirectoryName, "x32"));
+            DirectoryInfo sourceX64 = new DirectoryInfo(Path.Combine(assemblyFile.DirectoryName, "x64"));
+            DirectoryInfo sourceX32 = new DirectoryInfo(Path.Combine(assemblyFile.DirectoryName, "x32"));
             
-            Copy(d3.FullName, installto);
-            Copy(d4.FullName, installto);
+            Copy(sourceX32.FullName, installto);
+            Copy(sourceX64.FullName, installto);
             XmlDocument xmlDoc = GetDocumentProp();
             xmlDoc.Save(Language.GetPath(d32.FullName, xmlFileName,Local.PathMode.Create));
             xmlDoc.Save(Language.GetPath(d64.FullName, xmlFileName, Local.PathMode.Create));
@@ -459,13 +459,13 @@ namespace Installer
             string RunFolder =Path.Combine(this.installFolder, FolderName);
             foreach (string folder in copyFolders)
             {
-                string copytoFolder = Path.Combine(CurrentFolder, folder);
-                Copy(copytoFolder, RunFolder);
+                string copyfromFolder = Path.Combine(CurrentFolder, folder);
+                Copy(copyfromFolder, RunFolder);
             }
             foreach (string file in copyFiles)
             {
-                string copytoFile = Path.Combine(CurrentFolder, file);
-                Copy(copytoFile, RunFolder);
+                string copyfromFile = Path.Combine(CurrentFolder, file);
+                Copy(copyfromFile, RunFolder);
             }
             CreateManifesFile();
             _instalConsole.WriteLine(Inst_complite);

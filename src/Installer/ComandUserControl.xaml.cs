@@ -17,7 +17,7 @@ namespace Installer
     public partial class ComandUserControl : UserControl
     {
         private ResourceManager manager = new ResourceManager("Installer.Properties.Resources", Assembly.GetExecutingAssembly());
-        private List<Type> activityType = new List<Type>();
+        private List<Type> aviabilityTypes = new List<Type>();
 
         /// <summary>
         /// Данные о плагине
@@ -51,7 +51,7 @@ namespace Installer
             ComandNameCheckBox.Content = Addin.FullClassName;
 
             textBoxName.Text = Addin.Text;
-            ComboBoxAviability.ItemsSource=activityType;
+            ComboBoxAviability.ItemsSource=aviabilityTypes;
             textBoxGuid.Text = Addin.AddInId.ToString();
             textBoxDescription.Text = Addin.Description;
             textBoxLongDescription.Text = Addin.LongDescription;
@@ -63,10 +63,10 @@ namespace Installer
         public List<Type> Aviability
         { set 
             {
-                activityType.Clear();
+                aviabilityTypes.Clear();
                 foreach (var item in value)
                 {
-                    activityType.Add(item);
+                    aviabilityTypes.Add(item);
                 }
                 ComboBoxAviability.Items.Refresh();
             }
