@@ -111,8 +111,7 @@ namespace Installer
         public Install(Localisation.Local language)
         {
             Language = language;
-            Local.Language currentLang = Language.CorrentLang;
-            if(currentLang == Local.Language.Русский)
+            if(Language.CorrentLang == Local.Language.Русский)
             {
                 Lang = LanguageType.Russian;
                 cult = new CultureInfo("ru-RU");
@@ -186,15 +185,13 @@ namespace Installer
         private AppUserControl NewApp(Type t)
         {
             RevitAddInApplication app = new RevitAddInApplication("Имя приложения", _file.FullName, Guid.NewGuid(), t.FullName, _vendorId);
-            AppUserControl appControl = new AppUserControl(app,Local.GetFolder(Language.CorrentLang));
-            return appControl;
+            return new AppUserControl(app,Local.GetFolder(Language.CorrentLang));
         }
         
         private ComandUserControl NewCommand(Type t)
         {
             RevitAddInCommand comm = new RevitAddInCommand(_file.FullName, Guid.NewGuid(), t.FullName, _vendorId);
-            ComandUserControl commControl = new ComandUserControl(comm,Local.GetFolder(Language.CorrentLang));
-            return commControl;
+            return new ComandUserControl(comm,Local.GetFolder(Language.CorrentLang));
         }
         
         /// <summary>
@@ -251,8 +248,7 @@ namespace Installer
         private RevitAddInApplication LoadRevitApp(XmlElement el)
         {
             Guid id = new Guid(GetText("AddinId",el)[0]);
-            RevitAddInApplication app = new RevitAddInApplication(GetText("Name", el)[0], _file.FullName, id, GetText("FullClassName", el)[0], _vendorId);
-            return app;
+            return new RevitAddInApplication(GetText("Name", el)[0], _file.FullName, id, GetText("FullClassName", el)[0], _vendorId);
         }
 
         private XmlElement xmlCommandElement(RevitAddInCommand comm, XmlDocument doc)
@@ -394,11 +390,9 @@ namespace Installer
         {
             var nodes = el.GetElementsByTagName(element);
             var texts = new List<string>();
-            string GetText;
             foreach (XmlElement ell in nodes)
             {
-                GetText = ell.InnerText;
-                texts.Add(GetText);
+                texts.Add(ell.InnerText);
             }
             return texts;
         }
@@ -421,8 +415,7 @@ namespace Installer
             }
             
             List<string> files = new List<string>();
-            Assembly ass = System.Reflection.Assembly.GetExecutingAssembly();
-            FileInfo assemblyFile = new FileInfo(ass.Location);
+            FileInfo assemblyFile = new FileInfo(asembl.Location);
             files.Add(assemblyFile.FullName);
             foreach(Local.Language lang in Local.GetLenguages())
             {

@@ -68,8 +68,7 @@ namespace Localisation
         }
         public string GetPath(string path, PathMode mode)
         {
-            string value = GetPath(_dir, path, mode);
-            return value;
+            return GetPath(_dir, path, mode);
 
         }
         public string GetDirPath(string path)
